@@ -7,6 +7,8 @@ using Ninject;
 using Ninject.Web.Common;
 using MvcApplication1.Models;
 
+[assembly: PreApplicationStartMethod(typeof(MvcApplication1.App_Start.NinjectWebCommon), "Start")]
+
 namespace MvcApplication1.App_Start
 {
     public static class NinjectWebCommon 

@@ -1,0 +1,20 @@
+using System.Diagnostics;
+
+// Starts the site through ./run.sh once for all test classes and stops it with all its processes.
+[CollectionDefinition("site")]
+public class Site : IDisposable, ICollectionFixture<Site>
+{
+    const string Url = "http://127.0.0.1:8080/";
+    readonly Process run = Process.Start("bash", Path.Combine(AppContext.BaseDirectory, "../../../../run.sh"));
+
+    public Site()
+    {
+        for (var tries = 0; tries < 300; tries++, Thread.Sleep(1000))
+            try { if (Client().GetAsync("").Result.IsSuccessStatusCode) return; } catch (AggregateException) { }
+        throw new Exception("the site did not start");
+    }
+
+    public void Dispose() => run.Kill(true);
+
+    public static HttpClient Client() => new HttpClient { BaseAddress = new Uri(Url) };
+}
