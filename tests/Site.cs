@@ -17,4 +17,9 @@ public class Site : IDisposable, ICollectionFixture<Site>
     public void Dispose() => run.Kill(true);
 
     public static HttpClient Client() => new HttpClient { BaseAddress = new Uri(Url) };
+
+    public static string NewName() => "n" + Guid.NewGuid().ToString("N");
+
+    public static string Post(HttpClient web, string path, string form) =>
+        web.PostAsync(path, new StringContent(form, null, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result;
 }
