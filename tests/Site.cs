@@ -22,4 +22,14 @@ public class Site : IDisposable, ICollectionFixture<Site>
 
     public static string Post(HttpClient web, string path, string form) =>
         web.PostAsync(path, new StringContent(form, null, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result;
+
+    // A new member, signed up and logged in
+    public static HttpClient Member()
+    {
+        var web = Client();
+        var form = "Name=" + NewName() + "&Password=pw";
+        Post(web, "Signup/Save", form);
+        Post(web, "Home/Login", form);
+        return web;
+    }
 }

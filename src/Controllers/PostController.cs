@@ -41,7 +41,7 @@ namespace MvcApplication1.Controllers
             p.Id = MyId;
             p.ImagePath = "/Images/product/" + p.Id + ".jpg";
             HttpPostedFileBase file = Request.Files[0];
-            file.SaveAs(Server.MapPath("~\\Images\\product\\" + p.Id + ".jpg"));
+            file.SaveAs(Server.MapPath("~/Images/product/" + p.Id + ".jpg"));
             iu.SavePost(p, uName);
             return RedirectToAction("/Post");
         }
