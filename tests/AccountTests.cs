@@ -9,6 +9,8 @@ public class AccountTests
         Assert.Equal("false", web.GetStringAsync("Signup/CheckAvailability?UserName=" + name).Result);
         Site.Post(web, "Signup/Save", "Name=" + name + "&Password=secret");
         Assert.Equal("true", web.GetStringAsync("Signup/CheckAvailability?UserName=" + name).Result);
+        Assert.Contains("<h1>Sign up</h1>", Site.Post(web, "Signup/Save", "Name=" + name + "&Password=other"));
+        Assert.DoesNotContain("Welcome", Site.Post(web, "Home/Login", "Name=" + name + "&Password=other"));
 
         Assert.DoesNotContain("Welcome", Site.Post(web, "Home/Login", "Name=" + name + "&Password=wrong"));
         Assert.Contains("Welcome " + name, Site.Post(web, "Home/Login", "Name=" + name + "&Password=secret"));

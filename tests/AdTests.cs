@@ -22,7 +22,10 @@ public class AdTests
         Assert.Equal(35, (int)ad["Price"]);
         Assert.Contains(product, Site.Client().GetStringAsync("Post/GetAllPosts").Result);
         Assert.Equal(photo, member.GetByteArrayAsync((string)ad["ImagePath"]).Result);
-        Assert.DoesNotContain(product, Site.Member().GetStringAsync("Post/GetAllPostOfLoggedUser").Result);
+        var other = Site.Member();
+        Assert.DoesNotContain(product, other.GetStringAsync("Post/GetAllPostOfLoggedUser").Result);
+        other.GetStringAsync("Post/RemoveItem/" + ad["Id"]).Wait();
+        Assert.Contains(product, member.GetStringAsync("Post/GetAllPostOfLoggedUser").Result);
         Assert.Contains(product, Site.Post(member, "Home/Search", "name=" + product.Substring(2, 12)));
         Assert.DoesNotContain(product, Site.Post(member, "Home/Search", "name=" + Site.NewName()));
 

@@ -83,7 +83,8 @@ namespace MvcApplication1.Controllers
         public ActionResult RemoveItem(int id)
         {
             ViewBag.name = Session["name"].ToString();
-            iu.RemoveItem(id);
+            if (iu.GetPost(Session["name"].ToString()).Any(x => x.Id == id))
+                iu.RemoveItem(id);
             return View("Post");
         }
     }

@@ -33,6 +33,8 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ActionResult Save(User u)
         {
+            if (iu.IsUserExist(u.Name))
+                return RedirectToAction("Signup");
             iu.AddUser(u);
             return RedirectToAction("../Home/Index");
         }

@@ -85,34 +85,39 @@ namespace MvcApplication1.Models
         //Gets the list of advertisements a user has
         public List<Post> GetPost(String name)
         {
-            var db = new db();
-            User id = (from k in db.Users
-                     where (k.Name.Equals(name))
-                     select k).First();
+            using (var db = new db())
+            {
+                User id = (from k in db.Users
+                         where (k.Name.Equals(name))
+                         select k).First();
 
-            List<Post> p = (from k in db.Posts
-                            where k.UserId == id.Id
-                            select k).ToList();
+                List<Post> p = (from k in db.Posts
+                                where k.UserId == id.Id
+                                select k).ToList();
 
-            return p;
+                return p;
+            }
         }
 
         //Removes a post (advertisement)
         public void RemoveItem(int id)
         {
-            var db = new db();
-            var result = from a in db.Posts
-                         where a.Id == id
-                         select a;
-
-            Post x = null;
-            foreach (Post s in result)
+            using (var db = new db())
             {
-                x = s;
-            }
+                var result = from a in db.Posts
+                             where a.Id == id
+                             select a;
 
-            db.Posts.Remove(x);
-            db.SaveChanges();
+                Post x = null;
+                foreach (Post s in result)
+                {
+                    x = s;
+                }
+
+                if (x == null) return;
+                db.Posts.Remove(x);
+                db.SaveChanges();
+            }
         }
 
         //Gets all available posts
