@@ -11,8 +11,8 @@ namespace MvcApplication1.Controllers
     public class PostController : Controller
     {
         private IInfoUser iu;
-        public PostController(IInfoUser t)
-        {iu = t;}
+        public PostController(IInfoUser iu)
+        {this.iu = iu;}
         public ActionResult Post()
         {
             if (Session["name"] != null)
