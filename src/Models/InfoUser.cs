@@ -87,12 +87,12 @@ namespace MvcApplication1.Models
         {
             using (var db = new db())
             {
-                User id = (from k in db.Users
+                User user = (from k in db.Users
                          where (k.Name.Equals(name))
                          select k).First();
 
                 List<Post> p = (from k in db.Posts
-                                where k.UserId == id.Id
+                                where k.UserId == user.Id
                                 select k).ToList();
 
                 return p;
